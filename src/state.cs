@@ -1,0 +1,15 @@
+namespace Hockey_Fights
+{
+    enum state
+    {
+        Load,
+        Title,
+        Play,
+        Help,
+        SDG,
+        Splash,
+        Select_Teams,
+        Stats,
+        Win
+    };
+}
