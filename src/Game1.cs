@@ -18,6 +18,12 @@ namespace Hockey_Fights
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
 
+        // screen, the back buffer the constructor sets
+        const int WIDTH = 1280;
+        const int HEIGHT = 720;
+        const int HALF_WIDTH = WIDTH / 2;
+        const int HALF_HEIGHT = HEIGHT / 2;
+
         GamePadState Control;
 
         enum state { Load, Splash, Title, Play, Select_Teams, MIROVIA, Stats, Win, Help };
@@ -420,7 +426,7 @@ namespace Hockey_Fights
             FadeScreen();
 
 
-            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, WIDTH, HEIGHT), new Color(0, 0, 0, (byte)Fade));
+            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, WIDTH, HEIGHT), new Color((byte)0, (byte)0, (byte)0, (byte)Fade));
 
             spriteBatch.End();
             base.Draw(gameTime);

@@ -138,7 +138,7 @@ namespace Hockey_Fights
                         State = TargetState;
 
                         if (State == state.Title) Init_Title();
-                        if (State == state.SDG) SDG_Init();
+                        if (State == state.MIROVIA) MIROVIA_Init();
                         if (State == state.Stats) Stats_Init();
                         if (State == state.Win) Win_Init();
                         if (State == state.Select_Teams) Init_Select_Teams();

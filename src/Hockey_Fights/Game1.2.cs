@@ -29,7 +29,7 @@ namespace Hockey_Fights
 
             if (Crowd_Fade > 0)
             {
-                spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0, (byte)Crowd_Fade));
+                spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color((byte)0, (byte)0, (byte)0, (byte)Crowd_Fade));
             }
 
             if (Team[0].Frame == 12 || Team[0].Frame == 13)
@@ -260,11 +260,11 @@ namespace Hockey_Fights
 
             if (Message.Active)
             {
-                spriteBatch.Draw(image_sdg_bar, new Vector2(640, Message.Y), null, Color.White, 0, new Vector2(image_sdg_bar.Width / 2, image_sdg_bar.Height / 2), 1, SpriteEffects.None, 0);
-                spriteBatch.Draw(image_sdg_bar, new Vector2(640, Message.Y + image_sdg_bar.Height), null, Color.White, 0, new Vector2(image_sdg_bar.Width / 2, image_sdg_bar.Height / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.Draw(image_mirovia_bar, new Vector2(640, Message.Y), null, Color.White, 0, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.Draw(image_mirovia_bar, new Vector2(640, Message.Y + image_mirovia_bar.Height), null, Color.White, 0, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1, SpriteEffects.None, 0);
                 spriteBatch.DrawString(Font, Message.Text1, new Vector2(640, Message.Y), Color.White, 0, new Vector2(Font.MeasureString(Message.Text1).X / 2, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
-                spriteBatch.DrawString(Font, Message.Text2, new Vector2(640, Message.Y + image_sdg_bar.Height), Color.White, 0, new Vector2(Font.MeasureString(Message.Text2).X / 2, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
-                spriteBatch.Draw(image_control_back, new Vector2(1152 - image_control_a.Width / 2, Message.Y + image_sdg_bar.Height), null, Color.White, 0, new Vector2(image_control_back.Width / 2, image_control_back.Height / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.DrawString(Font, Message.Text2, new Vector2(640, Message.Y + image_mirovia_bar.Height), Color.White, 0, new Vector2(Font.MeasureString(Message.Text2).X / 2, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.Draw(image_control_back, new Vector2(1152 - image_control_a.Width / 2, Message.Y + image_mirovia_bar.Height), null, Color.White, 0, new Vector2(image_control_back.Width / 2, image_control_back.Height / 2), 1, SpriteEffects.None, 0);
 
 
                 if (Message.Text1 == "you do much less damage when your energy is low")
@@ -279,7 +279,7 @@ namespace Hockey_Fights
             // draw pause
             if (Pause && !Guide_Paused)
             {
-                spriteBatch.Draw(image_sdg_bar, new Vector2(640 - image_sdg_bar.Width / 2, 360 - image_sdg_bar.Height / 2), Color.White);
+                spriteBatch.Draw(image_mirovia_bar, new Vector2(640 - image_mirovia_bar.Width / 2, 360 - image_mirovia_bar.Height / 2), Color.White);
                 spriteBatch.DrawString(Font, "PAUSE", new Vector2(640 - Font.MeasureString("PAUSE").X / 2, 360 - Font.MeasureString("0").Y / 2), Color.White);
             }
         }

@@ -275,7 +275,7 @@ namespace Hockey_Fights
                 {
                     if (Guide.IsTrialMode)
                     {
-                        Error_Call(Primary_Pad, "LOCKED", 
+                        Error_Call((PlayerIndex)Primary_Pad, "LOCKED", 
                                                 "You must Unlock the Full Game to use Victory Points to boost your stats.  Unlock the Full Game now to get an instant 5000 Victory Points! ", 
                                                 new List<string>() { "Cancel", "Unlock Full Game" }, 
                                                 MessageBoxIcon.Warning);

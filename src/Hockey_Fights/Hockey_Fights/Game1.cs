@@ -308,7 +308,7 @@ namespace Hockey_Fights
             if (Title_Shake > 0) spriteBatch.Draw(image_title, new Vector2(640, 360) + new Vector2(MyMath.GetRandomInteger(-3, 3), MyMath.GetRandomInteger(-3, 3)), null, Color.White, 0, new Vector2(image_title.Width / 2, image_title.Height / 2), 1, SpriteEffects.None, 0);
             else spriteBatch.Draw(image_title, new Vector2(640, 360), null, Color.White, 0, new Vector2(image_title.Width / 2, image_title.Height / 2), 1, SpriteEffects.None, 0);
             Star_Draw();
-            spriteBatch.Draw(image_hf_big, new Vector2(640, 72), null, new Color(255, 255, 255, (byte)MathHelper.Lerp(255, 0, Title_Scale / 30)), 0, new Vector2(image_hf_big.Width / 2, 0), MathHelper.Lerp(1, 4, Title_Scale / 30), SpriteEffects.None, 0);
+            spriteBatch.Draw(image_hf_big, new Vector2(640, 72), null, new Color((byte)255, (byte)255, (byte)255, (byte)MathHelper.Lerp(255, 0, Title_Scale / 30)), 0, new Vector2(image_hf_big.Width / 2, 0), MathHelper.Lerp(1, 4, Title_Scale / 30), SpriteEffects.None, 0);
 
             if (Press_Start)
             {
@@ -467,6 +467,75 @@ namespace Hockey_Fights
                 if (MIROVIA.Zoom_Timer < MIROVIA.Zoom_Timer_Max) MIROVIA.Zoom_Timer++;
             }
             else if (MIROVIA.Zoom_Timer > 0) MIROVIA.Zoom_Timer--;
+        }
+
+        void MIROVIA_Draw()
+        {
+            spriteBatch.Draw(image_mirovia_back, Vector2.Zero, Color.White);
+
+            #region Covers
+            for (int i = 0; i < image_covers.Length; i++)
+            {
+                int Place = i - MIROVIA.Image;
+                if (Place > image_covers.Length / 2) Place -= image_covers.Length;
+                if (Place < -image_covers.Length / 2) Place += image_covers.Length;
+
+                if (Place != 0 || MIROVIA.Zoom_Timer == 0)
+                    spriteBatch.Draw(image_covers[i],
+                                     new Vector2(HALF_WIDTH + Place * MIROVIA.Width + MIROVIA.Move_Amount, HALF_HEIGHT),
+                                     null,
+                                     Color.White,
+                                     0,
+                                     new Vector2(image_covers[i].Width / 2, image_covers[i].Height / 2),
+                                     MIROVIA.Scale,
+                                     SpriteEffects.None,
+                                     0);
+            }
+
+            spriteBatch.Draw(image_mirovia_arrow, new Vector2(64, HALF_HEIGHT), null, Color.White, 0, new Vector2(image_mirovia_arrow.Width / 2, image_mirovia_arrow.Height / 2), 1, SpriteEffects.FlipHorizontally, 0);
+            spriteBatch.Draw(image_mirovia_arrow, new Vector2(WIDTH - 64, HALF_HEIGHT), null, Color.White, 0, new Vector2(image_mirovia_arrow.Width / 2, image_mirovia_arrow.Height / 2), 1, SpriteEffects.None, 0);
+            #endregion
+
+            #region Title
+            spriteBatch.Draw(image_mirovia_bar, new Vector2(HALF_WIDTH, 540), null, Color.White, 0, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1, SpriteEffects.None, 0);
+            spriteBatch.DrawString(Font, Titles[MIROVIA.Image], new Vector2(HALF_WIDTH, 540), Text_Color, 0, new Vector2(Font.MeasureString(Titles[MIROVIA.Image]).X / 2, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+            #endregion
+
+            #region Logo
+            spriteBatch.Draw(image_mirovia_coin,
+                             new Vector2(HALF_WIDTH, 150),
+                             null,
+                             Color.White,
+                             MathHelper.ToRadians(Coin),
+                             new Vector2(image_mirovia_coin.Width / 2, image_mirovia_coin.Height / 2),
+                             Vector2.One,
+                             SpriteEffects.None,
+                             0);
+
+            spriteBatch.Draw(image_mirovia_logo,
+                             new Vector2(HALF_WIDTH, 150),
+                             null,
+                             Color.White,
+                             0,
+                             new Vector2(image_mirovia_logo.Width / 2, image_mirovia_logo.Height / 2),
+                             Vector2.One,
+                             SpriteEffects.None,
+                             0);
+            #endregion
+
+            spriteBatch.Draw(image_mirovia_controls, new Vector2(HALF_WIDTH, 648 - image_mirovia_controls.Height / 2), null, Color.White, 0, new Vector2(image_mirovia_controls.Width / 2, image_mirovia_controls.Height / 2), 1, SpriteEffects.None, 0);
+
+            // zoom, the middle cover grows to the full screen
+            if (MIROVIA.Zoom_Timer > 0)
+                spriteBatch.Draw(image_covers[MIROVIA.Image],
+                                 new Vector2(HALF_WIDTH, HALF_HEIGHT),
+                                 null,
+                                 Color.White,
+                                 0,
+                                 new Vector2(image_covers[MIROVIA.Image].Width / 2, image_covers[MIROVIA.Image].Height / 2),
+                                 MathHelper.Lerp(MIROVIA.Scale, 1, MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max),
+                                 SpriteEffects.None,
+                                 0);
         }
     }
 }

@@ -269,7 +269,7 @@ namespace Hockey_Fights
             for (int e = 0; e < Blood.Count; e++)
             {
                 spriteBatch.Draw(image_blood, Blood[e].Position, 
-                                 null, new Color(255, 0, 0, (byte)MathHelper.Lerp(0, 255, Blood[e].Speed / Blood[e].Starting_Speed)), 
+                                 null, new Color((byte)255, (byte)0, (byte)0, (byte)MathHelper.Lerp(0, 255, Blood[e].Speed / Blood[e].Starting_Speed)), 
                                  MyMath.GetAngle(Blood[e].Direction), new Vector2(image_blood.Width / 2, image_blood.Height / 2), 
                                  1.0f, SpriteEffects.None, 0);
             }
@@ -352,7 +352,7 @@ namespace Hockey_Fights
                     if (Guide.IsTrialMode && Combo.Count == 3 && !Showed_Jersey)
                     {
                         Showed_Jersey = true;
-                        Message = new message("a jersey counter will show if you're punched several times in a row", "you're 1 punch away from a jersey when the counter reaches 1", 500 + image_bar.Height / 2 + image_sdg_bar.Height / 2);
+                        Message = new message("a jersey counter will show if you're punched several times in a row", "you're 1 punch away from a jersey when the counter reaches 1", 500 + image_bar.Height / 2 + image_mirovia_bar.Height / 2);
                         MySoundBank.PlayCue("click");
                     }
                 }
