@@ -1,0 +1,90 @@
+// Runs the game as Program.Main does, with a component that scripts pad presses and checks frame by frame.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Hockey_Fights;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Storage;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Hockey_Fights.Tests
+{
+    class Play : GameComponent
+    {
+        public readonly Game1 Game1;
+        readonly List<Func<bool>> Steps = new List<Func<bool>>();
+        int Step, Frames, Frame_Limit;
+        string Failure;
+
+        public Play(bool trial = true, string answers = "", int frame_limit = 6000) : base(new Game1())
+        {
+            Game1 = (Game1)Game;
+            Frame_Limit = frame_limit;
+            Guide.SimulateTrialMode = trial;
+            Console.SetIn(new StringReader(answers));
+            StorageDevice.SavedGamesFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hf_test_" + Guid.NewGuid())).FullName;
+            Game1.IsFixedTimeStep = false;
+            Game1.Components.Add(this);
+        }
+
+        public string Save_File { get { return Path.Combine(StorageDevice.SavedGamesFolder, "Hockey_Fights_Save", "Hockey_Fights_Save.sav"); } }
+
+        // reads and writes Game1's private fields
+        public T Get<T>(string name) { return (T)Field(name).GetValue(Game1); }
+        public void Set(string name, object value) { Field(name).SetValue(Game1, value); }
+        public string State { get { return Field("State").GetValue(Game1).ToString(); } }
+        public object Team(int i) { return Get<Array>("Team").GetValue(i); }
+        public T Of<T>(object obj, string name) { return (T)obj.GetType().GetField(name).GetValue(obj); }
+        public void Set_Of(object obj, string name, object value) { obj.GetType().GetField(name).SetValue(obj, value); }
+        FieldInfo Field(string name) { return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance); }
+
+        public Play Until(Func<bool> condition) { Steps.Add(condition); return this; }
+        public Play Do(Action action) { Steps.Add(() => { action(); return true; }); return this; }
+        public Play Wait(int frames) { int n = 0; Steps.Add(() => ++n >= frames); return this; }
+        public Play Check(Action assertions) { return Do(assertions); }
+
+        /// <summary>Holds buttons on a pad for a few frames, then lets go and waits a few more.</summary>
+        public Play Press(Buttons buttons, PlayerIndex pad = PlayerIndex.One)
+        {
+            return Do(() => Controllers.Hold(pad, buttons)).Wait(4).Do(() => Controllers.Release(pad, buttons)).Wait(4);
+        }
+
+        /// <summary>From the start to the main menu: Start on pad One.</summary>
+        public Play To_Menu()
+        {
+            return Until(() => State == "Title" && Get<int>("Fade") == 0).Press(Buttons.Start).Until(() => Get<bool>("DataLoaded") && Get<int>("SaveGameRequested") == 0);
+        }
+
+        /// <summary>Moves the menu to an item and presses A.</summary>
+        public Play Choose(int item)
+        {
+            return Until(() => { if (Get<int>("Menu_Selection") == item) return true; Controllers.Hold(PlayerIndex.One, Buttons.DPadDown); return false; })
+                   .Do(() => Controllers.Release(PlayerIndex.One, Buttons.DPadDown)).Wait(4).Press(Buttons.A);
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            if (++Frames > Frame_Limit) Failure = "no progress past step " + Step + " in " + Frame_Limit + " frames (state " + State + ")";
+            else if (Step < Steps.Count)
+            {
+                try { if (Steps[Step]()) Step++; }
+                catch (Exception e) { Failure = "step " + Step + ": " + e; }
+            }
+            if (Failure != null || Step == Steps.Count) Game.Exit();
+        }
+
+        /// <summary>Runs the game until the script ends, and fails with the first failure.</summary>
+        public void Run()
+        {
+            using (Game1) Game1.Run();
+            Controllers.Release(PlayerIndex.One, (Buttons)~0);
+            Controllers.Release(PlayerIndex.Two, (Buttons)~0);
+            Assert.True(Failure == null, Failure);
+        }
+    }
+}
