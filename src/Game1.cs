@@ -385,7 +385,7 @@ namespace Hockey_Fights
         protected override void Draw(GameTime gameTime)
         {
             GraphicsDevice.Clear(Color.Black);
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied); // XNA 3.1's SpriteBatch blends without premultiplied alpha
 
 
             // check state and do something

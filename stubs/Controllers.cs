@@ -31,14 +31,11 @@ namespace Hockey_Fights
         static readonly IntPtr[] Pads = new IntPtr[2];
         static readonly Buttons[] Held = new Buttons[2];
 
-        /// <summary>Plugs both pads in; MonoGame picks them up with SDL's next events.</summary>
+        /// <summary>Plugs both pads in, once; MonoGame picks them up with SDL's next events.</summary>
         public static void Attach()
         {
             for (int i = 0; i < Pads.Length; i++)
-            {
-                Held[i] = 0;
-                Pads[i] = SDL_JoystickOpen(SDL_JoystickAttachVirtual(SDL_JOYSTICK_TYPE_GAMECONTROLLER, 6, Pad_Buttons.Length, 0));
-            }
+                if (Pads[i] == IntPtr.Zero) Pads[i] = SDL_JoystickOpen(SDL_JoystickAttachVirtual(SDL_JOYSTICK_TYPE_GAMECONTROLLER, 6, Pad_Buttons.Length, 0));
         }
 
         /// <summary>Sets each pad's buttons from the keyboard and from what a test holds; called each frame.</summary>

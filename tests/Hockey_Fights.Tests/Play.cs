@@ -18,7 +18,8 @@ namespace Hockey_Fights.Tests
     {
         public readonly Game1 Game1;
         readonly List<Func<bool>> Steps = new List<Func<bool>>();
-        int Step, Frames, Frame_Limit;
+        static readonly List<Game1> Finished = new List<Game1>();
+        int Step, Frames, Frame_Limit, Exit_Step = -1;
         string Failure;
 
         public Play(bool trial = true, string answers = "", int frame_limit = 6000) : base(new Game1())
@@ -47,6 +48,11 @@ namespace Hockey_Fights.Tests
         public Play Do(Action action) { Steps.Add(() => { action(); return true; }); return this; }
         public Play Wait(int frames) { int n = 0; Steps.Add(() => ++n >= frames); return this; }
         public Play Check(Action assertions) { return Do(assertions); }
+        /// <summary>The press ends the game.</summary>
+        public Play Exits_On(Buttons buttons) { Exit_Step = Steps.Count; Press(buttons); Steps.Add(() => false); return this; }
+
+        /// <summary>Waits until the game's message box is answered and gone.</summary>
+        public Play Box_Closed() { return Until(() => !Of<bool>(Get<object>("Error"), "Show") && !Guide.IsVisible); }
 
         /// <summary>Holds buttons on a pad for a few frames, then lets go and waits a few more.</summary>
         public Play Press(Buttons buttons, PlayerIndex pad = PlayerIndex.One)
@@ -60,11 +66,18 @@ namespace Hockey_Fights.Tests
             return Until(() => State == "Title" && Get<int>("Fade") == 0).Press(Buttons.Start).Until(() => Get<bool>("DataLoaded") && Get<int>("SaveGameRequested") == 0);
         }
 
-        /// <summary>Moves the menu to an item and presses A.</summary>
+        /// <summary>Presses down on the menu until it reaches an item, then A.</summary>
         public Play Choose(int item)
         {
-            return Until(() => { if (Get<int>("Menu_Selection") == item) return true; Controllers.Hold(PlayerIndex.One, Buttons.DPadDown); return false; })
-                   .Do(() => Controllers.Release(PlayerIndex.One, Buttons.DPadDown)).Wait(4).Press(Buttons.A);
+            int n = 0;
+            return Until(() =>
+            {
+                if (n % 8 == 0 && Get<int>("Menu_Selection") == item) return true;
+                if (n % 8 == 0) Controllers.Hold(PlayerIndex.One, Buttons.DPadDown);
+                if (n % 8 == 4) Controllers.Release(PlayerIndex.One, Buttons.DPadDown);
+                n++;
+                return false;
+            }).Press(Buttons.A);
         }
 
         public override void Update(GameTime gameTime)
@@ -81,10 +94,14 @@ namespace Hockey_Fights.Tests
         /// <summary>Runs the game until the script ends, and fails with the first failure.</summary>
         public void Run()
         {
-            using (Game1) Game1.Run();
+            // not disposed (SDL_Quit, then a new game's GL context crashes Mesa) and kept from the finalizers,
+            // so the games of a test run share SDL and their windows
+            Game1.Run();
+            Finished.Add(Game1);
             Controllers.Release(PlayerIndex.One, (Buttons)~0);
             Controllers.Release(PlayerIndex.Two, (Buttons)~0);
             Assert.True(Failure == null, Failure);
+            Assert.True(Step == Steps.Count || (Exit_Step >= 0 && Step >= Exit_Step), "the game ended at step " + Step);
         }
     }
 }
