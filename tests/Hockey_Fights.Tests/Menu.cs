@@ -48,7 +48,7 @@ namespace Hockey_Fights.Tests
             var play = new Play();
             play.To_Menu()
                 .Choose(3)
-                .Until(() => play.State == "Help" && play.Get<int>("Fade") == 0)
+                .Shown("Help")
                 .Check(() => Assert.True(play.Get<bool>("Help_Page_1")))
                 .Press(Buttons.A)
                 .Check(() => Assert.False(play.Get<bool>("Help_Page_1")))
@@ -63,18 +63,18 @@ namespace Hockey_Fights.Tests
         public void Bramblewick_Studio_Scrolls_Zooms_And_B_Returns()
         {
             var play = new Play();
-            object mirovia = null;
+            ZoomScreen mirovia = null;
             play.To_Menu()
                 .Choose(5)
-                .Until(() => play.State == "MIROVIA" && play.Get<int>("Fade") == 0)
-                .Check(() => { mirovia = play.Get<object>("MIROVIA"); Assert.Equal(12, play.Of<int>(mirovia, "Image")); })
+                .Shown("MIROVIA")
+                .Check(() => { mirovia = play.Get<ZoomScreen>("MIROVIA"); Assert.Equal(12, mirovia.Image); })
                 .Press(Buttons.DPadRight)
-                .Until(() => play.Of<int>(mirovia, "Move_Duration") == 0)
-                .Check(() => Assert.Equal(13, play.Of<int>(mirovia, "Image")))
+                .Until(() => mirovia.Move_Duration == 0)
+                .Check(() => Assert.Equal(13, mirovia.Image))
                 .Press(Buttons.A)
-                .Until(() => play.Of<float>(mirovia, "Zoom_Timer") == play.Of<float>(mirovia, "Zoom_Timer_Max"))
+                .Until(() => mirovia.Zoom_Timer == mirovia.Zoom_Timer_Max)
                 .Press(Buttons.A)
-                .Until(() => play.Of<float>(mirovia, "Zoom_Timer") == 0)
+                .Until(() => mirovia.Zoom_Timer == 0)
                 .Press(Buttons.B)
                 .Until(() => play.State == "Title")
                 .Run();

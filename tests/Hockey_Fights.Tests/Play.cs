@@ -39,9 +39,10 @@ namespace Hockey_Fights.Tests
         public T Get<T>(string name) { return (T)Field(name).GetValue(Game1); }
         public void Set(string name, object value) { Field(name).SetValue(Game1, value); }
         public string State { get { return Field("State").GetValue(Game1).ToString(); } }
-        public object Team(int i) { return Get<Array>("Team").GetValue(i); }
-        public T Of<T>(object obj, string name) { return (T)obj.GetType().GetField(name).GetValue(obj); }
-        public void Set_Of(object obj, string name, object value) { obj.GetType().GetField(name).SetValue(obj, value); }
+        public Fighter Team(int i) { return Get<Fighter[]>("Team")[i]; }
+        public error Error { get { return Get<error>("Error"); } }
+        public OpponentAI OpponentAi { get { return Get<OpponentAI>("OpponentAi"); } }
+        public object Call(string name, params object[] args) { return typeof(Game1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Game1, args); }
         FieldInfo Field(string name) { return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance); }
 
         public Play Until(Func<bool> condition) { Steps.Add(condition); return this; }
@@ -51,8 +52,11 @@ namespace Hockey_Fights.Tests
         /// <summary>The press ends the game.</summary>
         public Play Exits_On(Buttons buttons) { Exit_Step = Steps.Count; Press(buttons); Steps.Add(() => false); return this; }
 
+        /// <summary>Waits until a screen is shown, faded in and not saving.</summary>
+        public Play Shown(string state) { return Until(() => State == state && Get<int>("Fade") == 0 && Get<int>("SaveGameRequested") == 0); }
+
         /// <summary>Waits until the game's message box is answered and gone.</summary>
-        public Play Box_Closed() { return Until(() => !Of<bool>(Get<object>("Error"), "Show") && !Guide.IsVisible); }
+        public Play Box_Closed() { return Until(() => !Error.Show && !Guide.IsVisible); }
 
         /// <summary>Holds buttons on a pad for a few frames, then lets go and waits a few more.</summary>
         public Play Press(Buttons buttons, PlayerIndex pad = PlayerIndex.One)
@@ -60,24 +64,45 @@ namespace Hockey_Fights.Tests
             return Do(() => Controllers.Hold(pad, buttons)).Wait(4).Do(() => Controllers.Release(pad, buttons)).Wait(4);
         }
 
+        /// <summary>Presses a button again and again until something is seen.</summary>
+        public Play Press_Until(Buttons buttons, Func<bool> seen, PlayerIndex pad = PlayerIndex.One)
+        {
+            int n = 0;
+            return Until(() =>
+            {
+                if (seen()) { Controllers.Release(pad, buttons); return true; }
+                if (n % 8 == 0) Controllers.Hold(pad, buttons);
+                if (n % 8 == 4) Controllers.Release(pad, buttons);
+                n++;
+                return false;
+            });
+        }
+
+        /// <summary>From the menu's Single Player to the fight with Killers, after FIGHT!</summary>
+        public Play To_Fight()
+        {
+            return Choose(0).Shown("Select_Teams")
+                   .Press(Buttons.A).Until(() => Get<bool>("Teams_Selected") && Get<float>("Intro_Counter") == 0)
+                   .Press(Buttons.A).Until(() => State == "Play" && Get<int>("Intro_Stage") == 2);
+        }
+
+        /// <summary>Knocks the CPU out with one punch (its Life set to 1), then waits for the victory pose.</summary>
+        public Play Knock_Out()
+        {
+            return Do(() => { Team(1).Life = 1; Team(0).Life = Team(0).Life_Max; })
+                   .Press_Until(Buttons.X, () => Get<bool>("Victory")).Until(() => Team(0).Frame == 7);
+        }
+
         /// <summary>From the start to the main menu: Start on pad One.</summary>
         public Play To_Menu()
         {
-            return Until(() => State == "Title" && Get<int>("Fade") == 0).Press(Buttons.Start).Until(() => Get<bool>("DataLoaded") && Get<int>("SaveGameRequested") == 0);
+            return Shown("Title").Press(Buttons.Start).Until(() => Get<bool>("DataLoaded") && Get<int>("SaveGameRequested") == 0);
         }
 
         /// <summary>Presses down on the menu until it reaches an item, then A.</summary>
         public Play Choose(int item)
         {
-            int n = 0;
-            return Until(() =>
-            {
-                if (n % 8 == 0 && Get<int>("Menu_Selection") == item) return true;
-                if (n % 8 == 0) Controllers.Hold(PlayerIndex.One, Buttons.DPadDown);
-                if (n % 8 == 4) Controllers.Release(PlayerIndex.One, Buttons.DPadDown);
-                n++;
-                return false;
-            }).Press(Buttons.A);
+            return Press_Until(Buttons.DPadDown, () => Get<int>("Menu_Selection") == item).Wait(4).Press(Buttons.A);
         }
 
         public override void Update(GameTime gameTime)
