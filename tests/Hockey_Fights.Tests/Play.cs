@@ -123,6 +123,7 @@ namespace Hockey_Fights.Tests
             // so the games of a test run share SDL and their windows
             Game1.Run();
             Finished.Add(Game1);
+            Directory.Delete(StorageDevice.SavedGamesFolder, true);
             Controllers.Release(PlayerIndex.One, (Buttons)~0);
             Controllers.Release(PlayerIndex.Two, (Buttons)~0);
             Assert.True(Failure == null, Failure);

@@ -473,6 +473,9 @@ namespace Hockey_Fights
         {
             spriteBatch.Draw(image_mirovia_back, Vector2.Zero, Color.White);
 
+            // logo with the turning coin, as on the splash
+            Splash_Draw();
+
             #region Covers
             for (int i = 0; i < image_covers.Length; i++)
             {
@@ -482,7 +485,7 @@ namespace Hockey_Fights
 
                 if (Place != 0 || MIROVIA.Zoom_Timer == 0)
                     spriteBatch.Draw(image_covers[i],
-                                     new Vector2(HALF_WIDTH + Place * MIROVIA.Width + MIROVIA.Move_Amount, HALF_HEIGHT),
+                                     new Vector2(HALF_WIDTH + Place * MIROVIA.Width + MIROVIA.Move_Amount, 480),
                                      null,
                                      Color.White,
                                      0,
@@ -492,35 +495,13 @@ namespace Hockey_Fights
                                      0);
             }
 
-            spriteBatch.Draw(image_mirovia_arrow, new Vector2(64, HALF_HEIGHT), null, Color.White, 0, new Vector2(image_mirovia_arrow.Width / 2, image_mirovia_arrow.Height / 2), 1, SpriteEffects.FlipHorizontally, 0);
-            spriteBatch.Draw(image_mirovia_arrow, new Vector2(WIDTH - 64, HALF_HEIGHT), null, Color.White, 0, new Vector2(image_mirovia_arrow.Width / 2, image_mirovia_arrow.Height / 2), 1, SpriteEffects.None, 0);
+            spriteBatch.Draw(image_mirovia_arrow, new Vector2(64, 480), null, Color.White, 0, new Vector2(image_mirovia_arrow.Width / 2, image_mirovia_arrow.Height / 2), 1, SpriteEffects.FlipHorizontally, 0);
+            spriteBatch.Draw(image_mirovia_arrow, new Vector2(WIDTH - 64, 480), null, Color.White, 0, new Vector2(image_mirovia_arrow.Width / 2, image_mirovia_arrow.Height / 2), 1, SpriteEffects.None, 0);
             #endregion
 
             #region Title
-            spriteBatch.Draw(image_mirovia_bar, new Vector2(HALF_WIDTH, 540), null, Color.White, 0, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1, SpriteEffects.None, 0);
-            spriteBatch.DrawString(Font, Titles[MIROVIA.Image], new Vector2(HALF_WIDTH, 540), Text_Color, 0, new Vector2(Font.MeasureString(Titles[MIROVIA.Image]).X / 2, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
-            #endregion
-
-            #region Logo
-            spriteBatch.Draw(image_mirovia_coin,
-                             new Vector2(HALF_WIDTH, 150),
-                             null,
-                             Color.White,
-                             MathHelper.ToRadians(Coin),
-                             new Vector2(image_mirovia_coin.Width / 2, image_mirovia_coin.Height / 2),
-                             Vector2.One,
-                             SpriteEffects.None,
-                             0);
-
-            spriteBatch.Draw(image_mirovia_logo,
-                             new Vector2(HALF_WIDTH, 150),
-                             null,
-                             Color.White,
-                             0,
-                             new Vector2(image_mirovia_logo.Width / 2, image_mirovia_logo.Height / 2),
-                             Vector2.One,
-                             SpriteEffects.None,
-                             0);
+            spriteBatch.Draw(image_mirovia_bar, new Vector2(HALF_WIDTH, 570), null, Color.White, 0, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1, SpriteEffects.None, 0);
+            spriteBatch.DrawString(Font, Titles[MIROVIA.Image], new Vector2(HALF_WIDTH, 570), Text_Color, 0, new Vector2(Font.MeasureString(Titles[MIROVIA.Image]).X / 2, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
             #endregion
 
             spriteBatch.Draw(image_mirovia_controls, new Vector2(HALF_WIDTH, 648 - image_mirovia_controls.Height / 2), null, Color.White, 0, new Vector2(image_mirovia_controls.Width / 2, image_mirovia_controls.Height / 2), 1, SpriteEffects.None, 0);
@@ -528,7 +509,7 @@ namespace Hockey_Fights
             // zoom, the middle cover grows to the full screen
             if (MIROVIA.Zoom_Timer > 0)
                 spriteBatch.Draw(image_covers[MIROVIA.Image],
-                                 new Vector2(HALF_WIDTH, HALF_HEIGHT),
+                                 new Vector2(HALF_WIDTH, MathHelper.Lerp(480, HALF_HEIGHT, MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max)),
                                  null,
                                  Color.White,
                                  0,
