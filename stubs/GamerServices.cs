@@ -36,6 +36,7 @@ namespace Microsoft.Xna.Framework.GamerServices
     public static class Guide
     {
         static Task<string> Message_Box;
+        static int Message_Box_Buttons;
 
         /// <summary>True until a test sets it to false: nothing here can buy the game.</summary>
         public static bool SimulateTrialMode = true;
@@ -52,6 +53,7 @@ namespace Microsoft.Xna.Framework.GamerServices
             Console.WriteLine(text);
             int n = 0;
             foreach (string button in buttons) Console.WriteLine("  " + n++ + ") " + button);
+            Message_Box_Buttons = n;
             Console.WriteLine("Answer with a button's number:");
             Message_Box = Task.Run(() => Console.In.ReadLine());
             return Message_Box;
@@ -60,7 +62,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         public static int? EndShowMessageBox(IAsyncResult result)
         {
             int button;
-            if (int.TryParse(((Task<string>)result).Result, out button)) return button;
+            if (int.TryParse(((Task<string>)result).Result, out button) && button >= 0 && button < Message_Box_Buttons) return button;
             return null;
         }
 
