@@ -66,8 +66,6 @@ namespace Hockey_Fights
             if (Team[team].Frame == 15 || Team[team].Frame == 16) Team[Team[team].Other_Team].Life -= MathHelper.Lerp(Team_Stats.Damage_Min, Team[team].Damage_Max, Team[team].Damage / 100) / 2;
             else Team[Team[team].Other_Team].Life -= MathHelper.Lerp(Team_Stats.Damage_Min, Team[team].Damage_Max, Team[team].Damage / 100);
 
-            Team[Team[team].Other_Team].Life -= MathHelper.Lerp(Team_Stats.Damage_Min, Team[team].Damage_Max, Team[team].Damage / 100);
-
             if (Team[Team[team].Other_Team].Life <= 0)
             {
                 Team[Team[team].Other_Team].Life = 0;

@@ -22,6 +22,7 @@ namespace Hockey_Fights.Tests
                 float full = Loss(20, 100), none = Loss(20, 0), jersey = Loss(15, 100);
                 Assert.True(full > none && none > 0);
                 Assert.True(jersey < full);
+                Assert.Equal(me.Damage_Max, full); Assert.Equal(full / 2, jersey);
 
                 // the CPU knocked out: the loser falls, the round is won, points by the opponent's place
                 play.OpponentAi.Opponent = 2;
