@@ -1,64 +1,45 @@
-#region " Hockey_Fights_Using "
-
+using System;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
-
-#endregion
 
 namespace Hockey_Fights
 {
-    enum frame
+    class Fighter
     {
-        Grab1,
-        Grab2,
+        public float X;                         //X Postion for player
+        public float Y;                         //Y Position for player
+        public float Target_X;                  //Depth X Position for player
+        public float Damage;                    //Current Damage Rating
+        public float Life;                      //Current Life Left
+        public int Frame;                       //Equal to frame on Sprite Sheets (grid count / 2 + 1), not to be equalised with stats array
+        public int Delay;                       //Time between frame changes
+        public int Block;                       //If player is blocking
+        public float Preview_X;                 //Positioning on Char Menu
+        public bool Is_Human;                   //Is player or 'define' CPU
+        public bool A_Pressed;    //Detects Fresh A Button on CPU or Human
+        public bool B_Pressed;    //Fresh B Button
+        public bool X_Pressed;    //Fresh X Button
+        public bool Y_Pressed;    //Fresh Y Button
+        public bool Start_Pressed;        //Fresh Start Button
+        public bool Move_Pressed;     //Fresh Left Analogue (Precise)
+        public bool Back_Pressed;     //Fresh Back Button
 
-        KO1,
-        KO2,
+        public bool Detected_Punch;                  //Detects if other player is in punch range
+        public bool Is_Ready;               //Intro Status
+        public int Gamepad;                 //If human equals assigned GamePad
+        public int Other_Team;              //If CPU equals chosen other team
+        public Vector2[] Teeth = new Vector2[12];                //X and Y positions for teeth being displayed on hit Frame
+        public SpriteEffects Flip;              //Direction for player to be facing, Left or Right
+        public int Shake;                   //Screen shake
+        public int Hits_InARow;             //Number of times attacked in row (resets on pause)
+        public int Break_Out;               //Almost same as Hits_InARow, but is considered how many moves away from break out
+        public int Number;                  //Number on jersey to be chosen
+        public int Wins;                    //Number of wins by player, to give star
 
-        Gut_Hit,
-        Face_Hit,
-
-        Victory1,
-        Victory2,
-
-        Intro1,
-        Intro2,
-
-        Jersey1,
-        Jersey2,
-        Jersey3,
-
-        Jersey_Hit,
-        Jersey_Punch1,
-        Jersey_Punch2,
-        Jersey_Knee,
-
-        Stance1,
-        Stance2,
-
-        Punch_Back_High1,
-        Punch_Back_High2,
-        Punch_Back_High3,
-
-        Punch_Back_Low1,
-        Punch_Back_Low2,
-        Punch_Back_Low3,
-
-        Punch_Front_Low1,
-        Punch_Front_Low2,
-        Punch_Front_Low3,
-
-        Punch_Front_High1,
-        Punch_Front_High2,
-        Punch_Front_High3,
-
-        Block_Back_High,
-        Block_Back_Low,
-        Block_Front_Low,
-
-        Block_Front_High
+        public int Life_Max;                //Max points for life - default is 140, can change
+        public int Damage_Max;              //Maximum points for damage - default is 9, can change
+        public int Damage_Gain;             //Points lost with each hit - default is 8, can change
+        public int Speed;                   //Speed for running - default is 0, can change
+        public int Jersey;                  //Jersey size - default is 5, can change
     }
 }
