@@ -193,12 +193,12 @@ namespace Hockey_Fights
         {
             Stat_Changed = false;
 
-            TimerTicks = 0;
-            ScoreTotal = 0;
+            Stat_Team = 0;
+            Stat_Selection = 0;
 
             Find_Price();
 
-            Team[0].Preview_X = -image_preview[TimerTicks].Width;
+            Team[0].Preview_X = -image_preview[Stat_Team].Width;
         }
 
         private void Stats_Nav()
@@ -218,10 +218,10 @@ namespace Hockey_Fights
             {
                 if (Move_Pressed == false)
                 {
-                    TimerTicks--;
-                    if (TimerTicks == -1) TimerTicks = 7;
+                    Stat_Team--;
+                    if (Stat_Team == -1) Stat_Team = 7;
 
-                    Team[0].Preview_X = -image_preview[TimerTicks].Width/2;
+                    Team[0].Preview_X = -image_preview[Stat_Team].Width/2;
                     
                     Move_Pressed = true;
 
@@ -232,11 +232,11 @@ namespace Hockey_Fights
             {
                 if (Move_Pressed == false)
                 {
-                    TimerTicks++;
+                    Stat_Team++;
                     
-                    if (TimerTicks == 8) TimerTicks = 0;
+                    if (Stat_Team == 8) Stat_Team = 0;
 
-                    Team[0].Preview_X = -image_preview[TimerTicks].Width/2;
+                    Team[0].Preview_X = -image_preview[Stat_Team].Width/2;
                     
                     Move_Pressed = true;
 
@@ -247,8 +247,8 @@ namespace Hockey_Fights
             {
                 if (Move_Pressed == false)
                 {
-                    ScoreTotal--;
-                    if (ScoreTotal == -1) ScoreTotal = 4;
+                    Stat_Selection--;
+                    if (Stat_Selection == -1) Stat_Selection = 4;
 
                     Move_Pressed = true;
 
@@ -259,8 +259,8 @@ namespace Hockey_Fights
             {
                 if (Move_Pressed == false)
                 {
-                    ScoreTotal++;
-                    if (ScoreTotal == 5) ScoreTotal = 0;
+                    Stat_Selection++;
+                    if (Stat_Selection == 5) Stat_Selection = 0;
 
                     Move_Pressed = true;
 
@@ -280,76 +280,76 @@ namespace Hockey_Fights
                     }
                     else 
                     {
-                        if (ScoreTotal == 0)
+                        if (Stat_Selection == 0)
                         {
-                            if (Team_Stats.My_Life[TimerTicks] < Team_Stats.Max[ScoreTotal])
+                            if (Team_Stats.My_Life[Stat_Team] < Team_Stats.Max[Stat_Selection])
                             {
                                 if (VictoryPoints >= Price) //CAN AFFORD
                                 {
                                     Stat_Changed = true;
 
                                     VictoryPoints -= Price;
-                                    Team_Stats.My_Life[TimerTicks] += Team_Stats.Inc[ScoreTotal];
+                                    Team_Stats.My_Life[Stat_Team] += Team_Stats.Inc[Stat_Selection];
                                     MySoundBank.PlayCue("buy");
                                 }
                             }
                         }
 
-                        if (ScoreTotal == 1)
+                        if (Stat_Selection == 1)
                         {
-                            if (Team_Stats.My_Damage_Max[TimerTicks] < Team_Stats.Max[ScoreTotal])
+                            if (Team_Stats.My_Damage_Max[Stat_Team] < Team_Stats.Max[Stat_Selection])
                             {
                                 if (VictoryPoints >= Price) //CAN AFFORD
                                 {
                                     Stat_Changed = true;
 
                                     VictoryPoints -= Price;
-                                    Team_Stats.My_Damage_Max[TimerTicks] += Team_Stats.Inc[ScoreTotal];
+                                    Team_Stats.My_Damage_Max[Stat_Team] += Team_Stats.Inc[Stat_Selection];
                                     MySoundBank.PlayCue("buy");
                                 }
                             }
                         }
 
-                        if (ScoreTotal == 2)
+                        if (Stat_Selection == 2)
                         {
-                            if (Team_Stats.My_Damage_Gain[TimerTicks] < Team_Stats.Max[ScoreTotal])
+                            if (Team_Stats.My_Damage_Gain[Stat_Team] < Team_Stats.Max[Stat_Selection])
                             {
                                 if (VictoryPoints >= Price) //CAN AFFORD
                                 {
                                     Stat_Changed = true;
 
                                     VictoryPoints -= Price;
-                                    Team_Stats.My_Damage_Gain[TimerTicks] += Team_Stats.Inc[ScoreTotal];
+                                    Team_Stats.My_Damage_Gain[Stat_Team] += Team_Stats.Inc[Stat_Selection];
                                     MySoundBank.PlayCue("buy");
                                 }
                             }
                         }
 
-                        if (ScoreTotal == 3)
+                        if (Stat_Selection == 3)
                         {
-                            if (Team_Stats.My_Speed[TimerTicks] + 2 > 0)
+                            if (Team_Stats.My_Speed[Stat_Team] + 2 > 0)
                             {
                                 if (VictoryPoints >= Price) //CAN AFFORD
                                 {
                                     Stat_Changed = true;
 
                                     VictoryPoints -= Price;
-                                    Team_Stats.My_Speed[TimerTicks] -= Team_Stats.Inc[ScoreTotal];
+                                    Team_Stats.My_Speed[Stat_Team] -= Team_Stats.Inc[Stat_Selection];
                                     MySoundBank.PlayCue("buy");
                                 }
                             }
                         }
 
-                        if (ScoreTotal == 4)
+                        if (Stat_Selection == 4)
                         {
-                            if (2 - (Team_Stats.My_Jersey[TimerTicks] - 3) < Team_Stats.Max[ScoreTotal])
+                            if (2 - (Team_Stats.My_Jersey[Stat_Team] - 3) < Team_Stats.Max[Stat_Selection])
                             {
                                 if (VictoryPoints >= Price) //CAN AFFORD
                                 {
                                     Stat_Changed = true;
 
                                     VictoryPoints -= Price;
-                                    Team_Stats.My_Jersey[TimerTicks] -= Team_Stats.Inc[ScoreTotal];
+                                    Team_Stats.My_Jersey[Stat_Team] -= Team_Stats.Inc[Stat_Selection];
                                     MySoundBank.PlayCue("buy");
                                 }
                             }
@@ -391,15 +391,15 @@ namespace Hockey_Fights
         {
             //Background
             spriteBatch.Draw(image_back0, new Vector2(HALF_WIDTH, HALF_HEIGHT), null, new Color(255, 255, 255, 64), 0.0f, new Vector2(image_gloves.Width / 2, image_gloves.Height / 2), 2, SpriteEffects.None, 0f);
-            spriteBatch.Draw(image_box, new Rectangle(0, 0, HALF_WIDTH, HEIGHT), new Color(Team_Stats.Colours[TimerTicks].R, Team_Stats.Colours[TimerTicks].G, Team_Stats.Colours[TimerTicks].B, (byte)64));
+            spriteBatch.Draw(image_box, new Rectangle(0, 0, HALF_WIDTH, HEIGHT), new Color(Team_Stats.Colours[Stat_Team].R, Team_Stats.Colours[Stat_Team].G, Team_Stats.Colours[Stat_Team].B, (byte)64));
 
             spriteBatch.Draw(image_lightning, new Vector2(HALF_WIDTH, HALF_HEIGHT), null, Color.White, 0.0f, new Vector2(image_lightning.Width / 2, image_lightning.Height / 2), 1, SpriteEffects.None, 0f);
 
-            spriteBatch.Draw(image_logo[TimerTicks], new Vector2(150, 225), null, Color.White, 0.0f, new Vector2(image_logo[TimerTicks].Width / 2, image_logo[TimerTicks].Height / 2), 2, SpriteEffects.None, 0f);
-            spriteBatch.Draw(image_logo[TimerTicks], new Vector2(150, 225), null, new Color((byte)0, (byte)0, (byte)0, (byte)150), 0.0f, new Vector2(image_logo[TimerTicks].Width / 2, image_logo[TimerTicks].Height / 2), 2, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_logo[Stat_Team], new Vector2(150, 225), null, Color.White, 0.0f, new Vector2(image_logo[Stat_Team].Width / 2, image_logo[Stat_Team].Height / 2), 2, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_logo[Stat_Team], new Vector2(150, 225), null, new Color((byte)0, (byte)0, (byte)0, (byte)150), 0.0f, new Vector2(image_logo[Stat_Team].Width / 2, image_logo[Stat_Team].Height / 2), 2, SpriteEffects.None, 0f);
 
             //"Preview"
-            spriteBatch.Draw(image_preview[TimerTicks], new Vector2(Team[0].Preview_X, 648 - image_preview[TimerTicks].Height), null, Color.White, 0.0f, new Vector2(image_preview[TimerTicks].Width / 2, 0), 2, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_preview[Stat_Team], new Vector2(Team[0].Preview_X, 648 - image_preview[Stat_Team].Height), null, Color.White, 0.0f, new Vector2(image_preview[Stat_Team].Width / 2, 0), 2, SpriteEffects.None, 0f);
 
             //Stat Bars
             int y = HALF_HEIGHT - 185;
@@ -410,53 +410,53 @@ namespace Hockey_Fights
             spriteBatch.DrawString(Font_Large, "LIFE", new Vector2(952, y - t), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.Draw(image_box, new Rectangle(951, y - 1, 202, 22), Color.White);
             spriteBatch.Draw(image_box, new Rectangle(952, y, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Life[TimerTicks] / (float)Team_Stats.Life_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Life[TimerTicks] / (float)Team_Stats.Life_Max));
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Life[Stat_Team] / (float)Team_Stats.Life_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Life[Stat_Team] / (float)Team_Stats.Life_Max));
 
             spriteBatch.DrawString(Font_Large, "DAMAGE", new Vector2(951, y - t + i - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.DrawString(Font_Large, "DAMAGE", new Vector2(952, y - t + i), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.Draw(image_box, new Rectangle(951, y + i - 1, 202, 22), Color.White);
             spriteBatch.Draw(image_box, new Rectangle(952, y + i, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Max[TimerTicks] / (float)Team_Stats.Damage_Top), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Max[TimerTicks] / (float)Team_Stats.Damage_Top));
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Max[Stat_Team] / (float)Team_Stats.Damage_Top), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Max[Stat_Team] / (float)Team_Stats.Damage_Top));
 
             spriteBatch.DrawString(Font_Large, "RECOVERY", new Vector2(951, y - t + i * 2 - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.DrawString(Font_Large, "RECOVERY", new Vector2(952, y - t + i * 2), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.Draw(image_box, new Rectangle(951, y + i * 2 - 1, 202, 22), Color.White);
             spriteBatch.Draw(image_box, new Rectangle(952, y + i * 2, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 2, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Gain[TimerTicks] / (float)Team_Stats.Recover_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Gain[TimerTicks] / (float)Team_Stats.Recover_Max));
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 2, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Gain[Stat_Team] / (float)Team_Stats.Recover_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Gain[Stat_Team] / (float)Team_Stats.Recover_Max));
 
             spriteBatch.DrawString(Font_Large, "SPEED", new Vector2(952, y - t + i * 3), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.Draw(image_box, new Rectangle(951, y + i * 3 - 1, 202, 22), Color.White);
             spriteBatch.Draw(image_box, new Rectangle(952, y + i * 3, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 3, (int)MathHelper.Lerp(196, 0, (Team_Stats.My_Speed[TimerTicks] + 2f) / (Team_Stats.Speed_Max)), 16), Color.Lerp(Color.LightGreen, Color.Red, (Team_Stats.My_Speed[TimerTicks] + 2f) / (Team_Stats.Speed_Max)));
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 3, (int)MathHelper.Lerp(196, 0, (Team_Stats.My_Speed[Stat_Team] + 2f) / (Team_Stats.Speed_Max)), 16), Color.Lerp(Color.LightGreen, Color.Red, (Team_Stats.My_Speed[Stat_Team] + 2f) / (Team_Stats.Speed_Max)));
 
             spriteBatch.DrawString(Font_Large, "JERSEY", new Vector2(951, y - t + i * 4 - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.DrawString(Font_Large, "JERSEY", new Vector2(952, y - t + i * 4), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.Draw(image_box, new Rectangle(951, y + i * 4 - 1, 202, 22), Color.White);
             spriteBatch.Draw(image_box, new Rectangle(952, y + i * 4, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 4, (int)MathHelper.Lerp(0, 196, (5f - Team_Stats.My_Jersey[TimerTicks]) / (Team_Stats.Jersey_Min - 1)), 16), Color.Lerp(Color.Red, Color.LightGreen, (5f - Team_Stats.My_Jersey[TimerTicks]) / (Team_Stats.Jersey_Min - 1)));
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 4, (int)MathHelper.Lerp(0, 196, (5f - Team_Stats.My_Jersey[Stat_Team]) / (Team_Stats.Jersey_Min - 1)), 16), Color.Lerp(Color.Red, Color.LightGreen, (5f - Team_Stats.My_Jersey[Stat_Team]) / (Team_Stats.Jersey_Min - 1)));
 
 
             //Bar
             spriteBatch.Draw(image_team_bar, new Vector2(HALF_WIDTH, 648 - image_gamepad.Height - image_team_bar.Height / 2), null, Color.White, 0.0f, new Vector2(image_team_bar.Width / 2, image_team_bar.Height / 2), 1, SpriteEffects.None, 0f);
             spriteBatch.DrawString(Font, "VICTORY POINTS " + VictoryPoints, new Vector2(128, 72), Color.White, 0, Vector2.Zero, 1, SpriteEffects.None, 0);
-            spriteBatch.DrawString(Font_Large, Team_Stats.Names[TimerTicks], new Vector2(WIDTH - 128 - Font_Large.MeasureString(Team_Stats.Names[TimerTicks]).X, 72), Color.Yellow, 0, Vector2.Zero, 1, SpriteEffects.None, 0);
+            spriteBatch.DrawString(Font_Large, Team_Stats.Names[Stat_Team], new Vector2(WIDTH - 128 - Font_Large.MeasureString(Team_Stats.Names[Stat_Team]).X, 72), Color.Yellow, 0, Vector2.Zero, 1, SpriteEffects.None, 0);
 
             //Gamepad
-            spriteBatch.Draw(image_gamepad_ai, new Vector2(640 - image_team_bar.Width / 2 + 50 + TimerTicks * 98, 648 - image_gamepad_ai.Height), null, Color.White, 0.0f, new Vector2(image_gamepad_ai.Width / 2, image_gamepad_ai.Height / 2), 1, SpriteEffects.None, 0f);
-            if (Guide.IsTrialMode) spriteBatch.Draw(image_lock, new Vector2(640 - image_team_bar.Width / 2 + 50 + TimerTicks * 98, 648 - image_gamepad_ai.Height), null, Color.White, 0.0f, new Vector2(image_lock.Width / 2, image_lock.Height / 2), 1, SpriteEffects.None, 0f);
-            else spriteBatch.Draw(image_control_a, new Vector2(640 - image_team_bar.Width / 2 + 50 + TimerTicks * 98, 648 - image_gamepad_ai.Height), null, Color.White, 0.0f, new Vector2(image_control_a.Width / 2, image_control_a.Height / 2), 1, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_gamepad_ai, new Vector2(640 - image_team_bar.Width / 2 + 50 + Stat_Team * 98, 648 - image_gamepad_ai.Height), null, Color.White, 0.0f, new Vector2(image_gamepad_ai.Width / 2, image_gamepad_ai.Height / 2), 1, SpriteEffects.None, 0f);
+            if (Guide.IsTrialMode) spriteBatch.Draw(image_lock, new Vector2(640 - image_team_bar.Width / 2 + 50 + Stat_Team * 98, 648 - image_gamepad_ai.Height), null, Color.White, 0.0f, new Vector2(image_lock.Width / 2, image_lock.Height / 2), 1, SpriteEffects.None, 0f);
+            else spriteBatch.Draw(image_control_a, new Vector2(640 - image_team_bar.Width / 2 + 50 + Stat_Team * 98, 648 - image_gamepad_ai.Height), null, Color.White, 0.0f, new Vector2(image_control_a.Width / 2, image_control_a.Height / 2), 1, SpriteEffects.None, 0f);
             
             //Stat Pointer
-            spriteBatch.Draw(image_bar, new Vector2(805, y + ScoreTotal * i - 5), null, Color.LightGreen, 0.0f, new Vector2(image_bar.Width / 2, image_bar.Height / 2), 1, SpriteEffects.None, 0f);
-            if (ScoreTotal > 0) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + ScoreTotal * i - 5 - 50 + ((float)Math.Sin(Pulse))), null, Color.White, MathHelper.ToRadians(270), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
-            if (ScoreTotal < 4) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + ScoreTotal * i - 5 + 50 + ((float)Math.Sin(-Pulse))), null, Color.White, MathHelper.ToRadians(90), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_bar, new Vector2(805, y + Stat_Selection * i - 5), null, Color.LightGreen, 0.0f, new Vector2(image_bar.Width / 2, image_bar.Height / 2), 1, SpriteEffects.None, 0f);
+            if (Stat_Selection > 0) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + Stat_Selection * i - 5 - 50 + ((float)Math.Sin(Pulse))), null, Color.White, MathHelper.ToRadians(270), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
+            if (Stat_Selection < 4) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + Stat_Selection * i - 5 + 50 + ((float)Math.Sin(-Pulse))), null, Color.White, MathHelper.ToRadians(90), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
             
             //Price
-            if (Price == Team_Stats.Price_Max[ScoreTotal]) spriteBatch.DrawString(Font, "MAX", new Vector2(805 - image_bar.Width / 2 + 10, y + ScoreTotal * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+            if (Price == Team_Stats.Price_Max[Stat_Selection]) spriteBatch.DrawString(Font, "MAX", new Vector2(805 - image_bar.Width / 2 + 10, y + Stat_Selection * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
             else
             {
-                spriteBatch.DrawString(Font, "PRICE", new Vector2(805 - image_bar.Width / 2 + 10, y + ScoreTotal * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
-                spriteBatch.DrawString(Font, Price.ToString() + " VP", new Vector2(805 + image_bar.Width / 2 - Font.MeasureString(Price.ToString() + " VP").X - 10, y + ScoreTotal * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.DrawString(Font, "PRICE", new Vector2(805 - image_bar.Width / 2 + 10, y + Stat_Selection * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.DrawString(Font, Price.ToString() + " VP", new Vector2(805 + image_bar.Width / 2 - Font.MeasureString(Price.ToString() + " VP").X - 10, y + Stat_Selection * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
             }
 
             //Controls
@@ -466,11 +466,11 @@ namespace Hockey_Fights
 
         private void Find_Price()
         {
-            if (ScoreTotal == 0) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[ScoreTotal], Team_Stats.Price_Max[ScoreTotal], ((float)Team_Stats.My_Life[TimerTicks] / (float)Team_Stats.Inc[ScoreTotal]) / ((float)Team_Stats.Max[ScoreTotal] / (float)Team_Stats.Inc[ScoreTotal]));
-            if (ScoreTotal == 1) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[ScoreTotal], Team_Stats.Price_Max[ScoreTotal], ((float)Team_Stats.My_Damage_Max[TimerTicks] / (float)Team_Stats.Inc[ScoreTotal]) / ((float)Team_Stats.Max[ScoreTotal] / (float)Team_Stats.Inc[ScoreTotal]));
-            if (ScoreTotal == 2) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[ScoreTotal], Team_Stats.Price_Max[ScoreTotal], ((float)Team_Stats.My_Damage_Gain[TimerTicks] / (float)Team_Stats.Inc[ScoreTotal]) / ((float)Team_Stats.Max[ScoreTotal] / (float)Team_Stats.Inc[ScoreTotal]));
-            if (ScoreTotal == 3) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[ScoreTotal], Team_Stats.Price_Max[ScoreTotal], (4f - (Team_Stats.My_Speed[TimerTicks] + 2f)) / ((float)Team_Stats.Max[ScoreTotal]));
-            if (ScoreTotal == 4) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[ScoreTotal], Team_Stats.Price_Max[ScoreTotal], (2f - (Team_Stats.My_Jersey[TimerTicks] - 3f)) / ((float)Team_Stats.Max[ScoreTotal]));
+            if (Stat_Selection == 0) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[Stat_Selection], Team_Stats.Price_Max[Stat_Selection], ((float)Team_Stats.My_Life[Stat_Team] / (float)Team_Stats.Inc[Stat_Selection]) / ((float)Team_Stats.Max[Stat_Selection] / (float)Team_Stats.Inc[Stat_Selection]));
+            if (Stat_Selection == 1) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[Stat_Selection], Team_Stats.Price_Max[Stat_Selection], ((float)Team_Stats.My_Damage_Max[Stat_Team] / (float)Team_Stats.Inc[Stat_Selection]) / ((float)Team_Stats.Max[Stat_Selection] / (float)Team_Stats.Inc[Stat_Selection]));
+            if (Stat_Selection == 2) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[Stat_Selection], Team_Stats.Price_Max[Stat_Selection], ((float)Team_Stats.My_Damage_Gain[Stat_Team] / (float)Team_Stats.Inc[Stat_Selection]) / ((float)Team_Stats.Max[Stat_Selection] / (float)Team_Stats.Inc[Stat_Selection]));
+            if (Stat_Selection == 3) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[Stat_Selection], Team_Stats.Price_Max[Stat_Selection], (4f - (Team_Stats.My_Speed[Stat_Team] + 2f)) / ((float)Team_Stats.Max[Stat_Selection]));
+            if (Stat_Selection == 4) Price = (int)MathHelper.Lerp(Team_Stats.Price_Min[Stat_Selection], Team_Stats.Price_Max[Stat_Selection], (2f - (Team_Stats.My_Jersey[Stat_Team] - 3f)) / ((float)Team_Stats.Max[Stat_Selection]));
         }
 
         #endregion

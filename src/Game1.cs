@@ -157,8 +157,8 @@ namespace Hockey_Fights
         bool Victory;
         int VictoryPoints;
         int VP_Target;
-        int TimerTicks;
-        int ScoreTotal;
+        int Stat_Team;
+        int Stat_Selection;
         int Price;
         int A_Counter;
 

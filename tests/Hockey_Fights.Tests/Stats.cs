@@ -17,8 +17,8 @@ namespace Hockey_Fights.Tests
                 .Press(Buttons.DPadRight).Press(Buttons.DPadDown)
                 .Check(() =>
                 {
-                    Assert.Equal(1, play.Get<int>("TimerTicks"));
-                    Assert.Equal(1, play.Get<int>("ScoreTotal"));
+                    Assert.Equal(1, play.Get<int>("Stat_Team"));
+                    Assert.Equal(1, play.Get<int>("Stat_Selection"));
                     Assert.Equal(4400, play.Get<int>("Price")); // Cobras' damage 18 of 30
                 })
                 .Press(Buttons.A)
@@ -49,7 +49,7 @@ namespace Hockey_Fights.Tests
                 int Price(int stat, System.Action<int> set, int value)
                 {
                     set(value);
-                    play.Set("ScoreTotal", stat);
+                    play.Set("Stat_Selection", stat);
                     play.Call("Find_Price");
                     return play.Get<int>("Price");
                 }
@@ -88,7 +88,7 @@ namespace Hockey_Fights.Tests
                     play.Set("VictoryPoints", 3000);
                 })
                 .Press(Buttons.DPadDown).Press(Buttons.DPadDown).Press(Buttons.DPadDown).Press(Buttons.A)
-                .Check(() => { Assert.Equal(1, play.Get<int>("ScoreTotal")); Assert.Equal(18, stats.My_Damage_Max[0]); Assert.Equal(3000, play.Get<int>("VictoryPoints")); })
+                .Check(() => { Assert.Equal(1, play.Get<int>("Stat_Selection")); Assert.Equal(18, stats.My_Damage_Max[0]); Assert.Equal(3000, play.Get<int>("VictoryPoints")); })
                 .Run();
         }
     }
