@@ -168,7 +168,7 @@ namespace Hockey_Fights
                     for (int j = 0; j <= n; j++)
                     {
                         s = (int)Math.Pow(2, j + 2);
-                        t = (float)360 / s;
+                        t = 360f / s;
                         r = MyMath.GetRandomInteger(0, (int)t - 1);
 
                         for (int i = 0; i < s; i++)

@@ -275,19 +275,19 @@ namespace Hockey_Fights
                     Fireworks = MyMath.GetRandomInteger(0, 60);
                     Color c = MyMath.Color_Pastel();
                     Color d = MyMath.Color_Pastel();
-                    float ahh = 3;
+                    float count = 3;
                     Vector2 v = new Vector2(MyMath.GetRandomInteger(0, 1280), MyMath.GetRandomInteger(0, 720));
-                    for (int j = 0; j <= ahh; j++)
+                    for (int j = 0; j <= count; j++)
                     {
                         int m = (int)Math.Pow(2, j + 2);
-                        float oh = 360f / m;
-                        float offset = MyMath.GetRandomInteger(0, (int)oh - 1);
+                        float gap = 360f / m;
+                        float offset = MyMath.GetRandomInteger(0, (int)gap - 1);
                         for (int k = 0; k < m; k++)
                         {
                             Star_Create(v,
-                                MyMath.GetVector(MathHelper.ToRadians(k * oh + offset)),
-                                MathHelper.Lerp(10, 40, (float)j / 5.0f),
-                                MathHelper.Lerp(1, 0.25f, (float)j / 5.0f), Color.Lerp(c, d, (float)j / (float)ahh));
+                                MyMath.GetVector(MathHelper.ToRadians(k * gap + offset)),
+                                MathHelper.Lerp(10, 40, j / 5.0f),
+                                MathHelper.Lerp(1, 0.25f, j / 5.0f), Color.Lerp(c, d, j / count));
                         }
                     }
                 }

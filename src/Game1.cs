@@ -412,13 +412,13 @@ namespace Hockey_Fights
                 // if saving draw
                 if (SaveGameRequested > 0)
                 {
-                    spriteBatch.Draw(image_mirovia_bar, new Vector2(WIDTH/2, HEIGHT/2), null, Color.White, 0f, new Vector2((int)image_mirovia_bar.Width / 2, (int)image_mirovia_bar.Height / 2), 1f, 0, 0);
+                    spriteBatch.Draw(image_mirovia_bar, new Vector2(WIDTH/2, HEIGHT/2), null, Color.White, 0f, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1f, 0, 0);
                     spriteBatch.DrawString(Font, "SAVING", new Vector2(WIDTH / 2, HEIGHT / 2), Color.White, 0f, new Vector2(Font.MeasureString("SAVING").X / 2, Font.MeasureString("0").Y / 2), 1f, 0, 0);
                 }
                 // if loading draw
                 if (Signed_In && !Press_Start && !DataLoaded && !Error.No_Load)
                 {
-                    spriteBatch.Draw(image_mirovia_bar, new Vector2(WIDTH / 2, HEIGHT / 2), null, Color.White, 0f, new Vector2((int)image_mirovia_bar.Width / 2, (int)image_mirovia_bar.Height / 2), 1f, 0, 0);
+                    spriteBatch.Draw(image_mirovia_bar, new Vector2(WIDTH / 2, HEIGHT / 2), null, Color.White, 0f, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1f, 0, 0);
                     spriteBatch.DrawString(Font, "LOADING", new Vector2(WIDTH / 2, HEIGHT / 2), Color.White, 0f, new Vector2(Font.MeasureString("LOADING").X / 2, Font.MeasureString("0").Y / 2), 1f, 0, 0);
                 }
             }
