@@ -20,8 +20,8 @@ namespace Hockey_Fights
 
             spriteBatch.Draw(image_back0, new Vector2(640, 360), null, new Color((byte)255, (byte)255, (byte)255, (byte)64), 0f, new Vector2(image_gloves.Width / 2, image_gloves.Height / 2), 2.0f, 0, 0);
 
-            spriteBatch.Draw(image_box, new Rectangle(0, 0, 640, 720), new Color(Team_Stats.Colours[Team[0].Number].R, Team_Stats.Colours[Team[0].Number].G, Team_Stats.Colours[Team[0].Number].B, (byte)64));
-            spriteBatch.Draw(image_box, new Rectangle(640, 0, 640, 720), new Color(Team_Stats.Colours[Team[1].Number].R, Team_Stats.Colours[Team[1].Number].G, Team_Stats.Colours[Team[1].Number].B, (byte)64));
+            spriteBatch.Draw(image_box, new Rectangle(0, 0, HALF_WIDTH, HEIGHT), new Color(Team_Stats.Colours[Team[0].Number].R, Team_Stats.Colours[Team[0].Number].G, Team_Stats.Colours[Team[0].Number].B, (byte)64));
+            spriteBatch.Draw(image_box, new Rectangle(HALF_WIDTH, 0, HALF_WIDTH, HEIGHT), new Color(Team_Stats.Colours[Team[1].Number].R, Team_Stats.Colours[Team[1].Number].G, Team_Stats.Colours[Team[1].Number].B, (byte)64));
 
             spriteBatch.Draw(image_lightning, new Vector2(640, 360), null, Color.White, 0f, new Vector2(image_lightning.Width / 2, image_lightning.Height / 2), 1.0f, 0, 0);
 

@@ -29,7 +29,7 @@ namespace Hockey_Fights
 
             if (Crowd_Fade > 0)
             {
-                spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color((byte)0, (byte)0, (byte)0, (byte)Crowd_Fade));
+                spriteBatch.Draw(image_box, new Rectangle(0, 0, WIDTH, HEIGHT), new Color((byte)0, (byte)0, (byte)0, (byte)Crowd_Fade));
             }
 
             if (Team[0].Frame == 12 || Team[0].Frame == 13)

@@ -36,7 +36,7 @@ namespace Hockey_Fights
                                 if (Team[i].Number == -1) { Team[i].Number = 7; }
 
                                 if (i == 0) { Team[0].Preview_X = -image_preview[Team[0].Number].Width; }
-                                else { Team[1].Preview_X = 1280 + image_preview[Team[1].Number].Width; }
+                                else { Team[1].Preview_X = WIDTH + image_preview[Team[1].Number].Width; }
 
                                 Team[i].Move_Pressed = true;
                                 MySoundBank.PlayCue("nav");
@@ -50,7 +50,7 @@ namespace Hockey_Fights
                                 if (Team[i].Number == 8) { Team[i].Number = 0; }
 
                                 if (i == 0) { Team[0].Preview_X = -image_preview[Team[0].Number].Width; }
-                                else { Team[1].Preview_X = 1280 + image_preview[Team[1].Number].Width; }
+                                else { Team[1].Preview_X = WIDTH + image_preview[Team[1].Number].Width; }
 
                                 Team[i].Move_Pressed = true;
                                 MySoundBank.PlayCue("nav");

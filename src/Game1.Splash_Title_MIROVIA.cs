@@ -43,7 +43,7 @@ namespace Hockey_Fights
         void Splash_Draw()
         {           
             spriteBatch.Draw(image_mirovia_coin,
-                             new Vector2(1280 / 2, 720 / 2),
+                             new Vector2(HALF_WIDTH, HALF_HEIGHT),
                              null,
                              Color.White,
                              MathHelper.ToRadians(Coin),
@@ -53,7 +53,7 @@ namespace Hockey_Fights
                              0);
             
             spriteBatch.Draw(image_mirovia_logo,
-                             new Vector2(1280 / 2, 720 / 2),
+                             new Vector2(HALF_WIDTH, HALF_HEIGHT),
                              null,
                              Color.White,
                              0,
@@ -276,7 +276,7 @@ namespace Hockey_Fights
                     Color c = MyMath.Color_Pastel();
                     Color d = MyMath.Color_Pastel();
                     float count = 3;
-                    Vector2 v = new Vector2(MyMath.GetRandomInteger(0, 1280), MyMath.GetRandomInteger(0, 720));
+                    Vector2 v = new Vector2(MyMath.GetRandomInteger(0, WIDTH), MyMath.GetRandomInteger(0, HEIGHT));
                     for (int j = 0; j <= count; j++)
                     {
                         int m = (int)Math.Pow(2, j + 2);
@@ -315,7 +315,7 @@ namespace Hockey_Fights
                 spriteBatch.Draw(image_bar, new Vector2(640, 560), null, new Color(125, 217, 255), 0, new Vector2(image_bar.Width / 2, image_bar.Height / 2), 1, SpriteEffects.None, 0);
                 spriteBatch.DrawString(Font,
                                        "PRESS START",
-                                       new Vector2(1280 / 2, 560),
+                                       new Vector2(HALF_WIDTH, 560),
                                        Text_Color,
                                        0,
                                        new Vector2(Font.MeasureString("PRESS START").X / 2, Font.MeasureString("0").Y / 2),
@@ -348,7 +348,7 @@ namespace Hockey_Fights
             
             MIROVIA.Width = 1152 / image_covers.Length;
 
-            MIROVIA.Scale = MIROVIA.Width / (float)1280;
+            MIROVIA.Scale = MIROVIA.Width / WIDTH;
         }
 
         void MIROVIA_Nav()

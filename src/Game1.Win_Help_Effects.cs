@@ -76,7 +76,7 @@ namespace Hockey_Fights
                 Color colour_b = MyMath.Color_Pastel();
 
                 float count = 3;
-                Vector2 position = new Vector2(MyMath.GetRandomInteger(0, 1280), MyMath.GetRandomInteger(0, 720));
+                Vector2 position = new Vector2(MyMath.GetRandomInteger(0, WIDTH), MyMath.GetRandomInteger(0, HEIGHT));
                 for (int e = 0; e <= count; e++)
                 {
                     int   total = (int)Math.Pow(2, e + 2);
@@ -140,7 +140,7 @@ namespace Hockey_Fights
 
 
             // credits
-            spriteBatch.Draw(image_box, new Rectangle(640, 0, 512, 720), new Color(0, 0, 0, 192));
+            spriteBatch.Draw(image_box, new Rectangle(HALF_WIDTH, 0, 512, HEIGHT), new Color(0, 0, 0, 192));
 
             int shift = 30;
             spriteBatch.DrawString(Font_Menu, "thank you for playing", new Vector2(896, 3 * shift + 45), Color.Red,  0, new Vector2(Font_Menu.MeasureString("thank you for playing").X / 2, Font_Menu.MeasureString("0").Y / 2), 1.0f, SpriteEffects.None, 0);

@@ -249,8 +249,8 @@ namespace Hockey_Fights
             graphics = new GraphicsDeviceManager(this);
             
             // Display Resolution
-            graphics.PreferredBackBufferWidth = 1280;
-            graphics.PreferredBackBufferHeight = 720;
+            graphics.PreferredBackBufferWidth = WIDTH;
+            graphics.PreferredBackBufferHeight = HEIGHT;
 
             Content.RootDirectory = "Content";
 
@@ -389,7 +389,7 @@ namespace Hockey_Fights
 
 
             // check state and do something
-            if (State == state.Load) spriteBatch.DrawString(Font, "LOADING", new Vector2(WIDTH / 2, HEIGHT / 2), Text_Color, 0f, new Vector2(Font.MeasureString("LOADING").X / 2, Font.MeasureString("0").Y / 2), 0.75f, 0, 0);
+            if (State == state.Load) spriteBatch.DrawString(Font, "LOADING", new Vector2(HALF_WIDTH, HALF_HEIGHT), Text_Color, 0f, new Vector2(Font.MeasureString("LOADING").X / 2, Font.MeasureString("0").Y / 2), 0.75f, 0, 0);
             else
                 if (State == state.Splash) Splash_Draw();
                 else
@@ -412,14 +412,14 @@ namespace Hockey_Fights
                 // if saving draw
                 if (SaveGameRequested > 0)
                 {
-                    spriteBatch.Draw(image_mirovia_bar, new Vector2(WIDTH/2, HEIGHT/2), null, Color.White, 0f, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1f, 0, 0);
-                    spriteBatch.DrawString(Font, "SAVING", new Vector2(WIDTH / 2, HEIGHT / 2), Color.White, 0f, new Vector2(Font.MeasureString("SAVING").X / 2, Font.MeasureString("0").Y / 2), 1f, 0, 0);
+                    spriteBatch.Draw(image_mirovia_bar, new Vector2(HALF_WIDTH, HALF_HEIGHT), null, Color.White, 0f, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1f, 0, 0);
+                    spriteBatch.DrawString(Font, "SAVING", new Vector2(HALF_WIDTH, HALF_HEIGHT), Color.White, 0f, new Vector2(Font.MeasureString("SAVING").X / 2, Font.MeasureString("0").Y / 2), 1f, 0, 0);
                 }
                 // if loading draw
                 if (Signed_In && !Press_Start && !DataLoaded && !Error.No_Load)
                 {
-                    spriteBatch.Draw(image_mirovia_bar, new Vector2(WIDTH / 2, HEIGHT / 2), null, Color.White, 0f, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1f, 0, 0);
-                    spriteBatch.DrawString(Font, "LOADING", new Vector2(WIDTH / 2, HEIGHT / 2), Color.White, 0f, new Vector2(Font.MeasureString("LOADING").X / 2, Font.MeasureString("0").Y / 2), 1f, 0, 0);
+                    spriteBatch.Draw(image_mirovia_bar, new Vector2(HALF_WIDTH, HALF_HEIGHT), null, Color.White, 0f, new Vector2(image_mirovia_bar.Width / 2, image_mirovia_bar.Height / 2), 1f, 0, 0);
+                    spriteBatch.DrawString(Font, "LOADING", new Vector2(HALF_WIDTH, HALF_HEIGHT), Color.White, 0f, new Vector2(Font.MeasureString("LOADING").X / 2, Font.MeasureString("0").Y / 2), 1f, 0, 0);
                 }
             }
 
