@@ -43,11 +43,11 @@ namespace Hockey_Fights
 				#region Stat Bars
 				int y = 250;
 				int sep = 55;
-				int temp = 30;
+				int raise = 30;
 
 				// life
-				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - temp - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - temp), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - raise - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - raise), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - 1, 202, 22), Color.White);
@@ -58,8 +58,8 @@ namespace Hockey_Fights
 				else this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 510, -510, this.Intro_Counter / this.Intro_Counter_Max), y + 2, (int)MathHelper.Lerp(0, 196, (float)this.Team_Stats.My_Life[this.Team[0].Number] / this.Team_Stats.Life_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)this.Team_Stats.My_Life[this.Team[0].Number] / this.Team_Stats.Life_Max));
 
 				// life opponent
-				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - temp - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - temp), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - raise - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "LIFE", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - raise), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - 1, 202, 22), Color.White);
@@ -74,8 +74,8 @@ namespace Hockey_Fights
 				}
 
 				// damage
-				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y + sep - 1, 202, 22), Color.White);
@@ -86,8 +86,8 @@ namespace Hockey_Fights
 				else this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 510, -510, this.Intro_Counter / this.Intro_Counter_Max), y + 2 + sep, (int)MathHelper.Lerp(0, 196, (float)this.Team_Stats.My_Damage_Max[this.Team[0].Number] / this.Team_Stats.Damage_Top), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)this.Team_Stats.My_Damage_Max[this.Team[0].Number] / this.Team_Stats.Damage_Top));
 
 				// opponent
-				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "DAMAGE", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y + sep - 1, 202, 22), Color.White);
@@ -102,8 +102,8 @@ namespace Hockey_Fights
 				}
 
 				// recovery
-				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 2 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 2), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 2 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 2), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y + sep * 2 - 1, 202, 22), Color.White);
@@ -114,8 +114,8 @@ namespace Hockey_Fights
 				else this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 510, -510, this.Intro_Counter / this.Intro_Counter_Max), y + 2 + sep * 2, (int)MathHelper.Lerp(0, 196, (float)this.Team_Stats.My_Damage_Gain[this.Team[0].Number] / this.Team_Stats.Recover_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)this.Team_Stats.My_Damage_Gain[this.Team[0].Number] / this.Team_Stats.Recover_Max));
 
 				// opponent
-				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 2 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 2), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 2 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "RECOVERY", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 2), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y + sep * 2 - 1, 202, 22), Color.White);
@@ -130,8 +130,8 @@ namespace Hockey_Fights
 				}
 
 				// speed
-				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 3 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 3), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 3 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 3), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y + sep * 3 - 1, 202, 22), Color.White);
@@ -142,8 +142,8 @@ namespace Hockey_Fights
 				else this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 510, -510, this.Intro_Counter / this.Intro_Counter_Max), y + 2 + sep * 3, (int)MathHelper.Lerp(196, 0, (this.Team_Stats.My_Speed[this.Team[0].Number] + 2f) / this.Team_Stats.Speed_Max), 16), Color.Lerp(Color.LightGreen, Color.Red, (this.Team_Stats.My_Speed[this.Team[0].Number] + 2f) / this.Team_Stats.Speed_Max));
 
 				// speed opponent
-				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 3 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 3), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 3 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "SPEED", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 3), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y + sep * 3 - 1, 202, 22), Color.White);
@@ -158,8 +158,8 @@ namespace Hockey_Fights
 				}
 
 				// jersey
-				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 4 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 4), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 4 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 - 512, -512, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 4), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 513, -513, this.Intro_Counter / this.Intro_Counter_Max), y + sep * 4 - 1, 202, 22), Color.White);
@@ -170,8 +170,8 @@ namespace Hockey_Fights
 				else this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 - 510, -510, this.Intro_Counter / this.Intro_Counter_Max), y + 2 + sep * 4, (int)MathHelper.Lerp(0, 196, (5f - this.Team_Stats.My_Jersey[this.Team[0].Number]) / (this.Team_Stats.Jersey_Min - 1)), 16), Color.Lerp(Color.Red, Color.LightGreen, (5f - this.Team_Stats.My_Jersey[this.Team[0].Number]) / (this.Team_Stats.Jersey_Min - 1)));
 
 				// opponent
-				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 4 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - temp + sep * 4), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 4 - 1), Color.Black, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+				this.spriteBatch.DrawString(this.Font_Large, "JERSEY", new Vector2(MathHelper.Lerp(640 + 312, 1280 + 312, this.Intro_Counter / this.Intro_Counter_Max), y - raise + sep * 4), this.Text_Color, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
 
 				// background
 				this.spriteBatch.Draw(this.image_box, new Rectangle((int)MathHelper.Lerp(640 + 311, 1280 + 311, this.Intro_Counter / this.Intro_Counter_Max), y + sep * 4 - 1, 202, 22), Color.White);

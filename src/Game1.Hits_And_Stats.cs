@@ -403,37 +403,37 @@ namespace Hockey_Fights
 
             //Stat Bars
             int y = HALF_HEIGHT - 185;
-            int i = 55;
-            int t = 30;
+            int spacing = 55;
+            int raise = 30;
 
-            spriteBatch.DrawString(Font_Large, "LIFE", new Vector2(951, y - t - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.DrawString(Font_Large, "LIFE", new Vector2(952, y - t), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.DrawString(Font_Large, "LIFE", new Vector2(951, y - raise - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.DrawString(Font_Large, "LIFE", new Vector2(952, y - raise), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
             spriteBatch.Draw(image_box, new Rectangle(951, y - 1, 202, 22), Color.White);
             spriteBatch.Draw(image_box, new Rectangle(952, y, 200, 20), Color.Black);
             spriteBatch.Draw(image_box, new Rectangle(954, y + 2, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Life[Stat_Team] / (float)Team_Stats.Life_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Life[Stat_Team] / (float)Team_Stats.Life_Max));
 
-            spriteBatch.DrawString(Font_Large, "DAMAGE", new Vector2(951, y - t + i - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.DrawString(Font_Large, "DAMAGE", new Vector2(952, y - t + i), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.Draw(image_box, new Rectangle(951, y + i - 1, 202, 22), Color.White);
-            spriteBatch.Draw(image_box, new Rectangle(952, y + i, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Max[Stat_Team] / (float)Team_Stats.Damage_Top), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Max[Stat_Team] / (float)Team_Stats.Damage_Top));
+            spriteBatch.DrawString(Font_Large, "DAMAGE", new Vector2(951, y - raise + spacing - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.DrawString(Font_Large, "DAMAGE", new Vector2(952, y - raise + spacing), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_box, new Rectangle(951, y + spacing - 1, 202, 22), Color.White);
+            spriteBatch.Draw(image_box, new Rectangle(952, y + spacing, 200, 20), Color.Black);
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + spacing, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Max[Stat_Team] / (float)Team_Stats.Damage_Top), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Max[Stat_Team] / (float)Team_Stats.Damage_Top));
 
-            spriteBatch.DrawString(Font_Large, "RECOVERY", new Vector2(951, y - t + i * 2 - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.DrawString(Font_Large, "RECOVERY", new Vector2(952, y - t + i * 2), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.Draw(image_box, new Rectangle(951, y + i * 2 - 1, 202, 22), Color.White);
-            spriteBatch.Draw(image_box, new Rectangle(952, y + i * 2, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 2, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Gain[Stat_Team] / (float)Team_Stats.Recover_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Gain[Stat_Team] / (float)Team_Stats.Recover_Max));
+            spriteBatch.DrawString(Font_Large, "RECOVERY", new Vector2(951, y - raise + spacing * 2 - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.DrawString(Font_Large, "RECOVERY", new Vector2(952, y - raise + spacing * 2), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_box, new Rectangle(951, y + spacing * 2 - 1, 202, 22), Color.White);
+            spriteBatch.Draw(image_box, new Rectangle(952, y + spacing * 2, 200, 20), Color.Black);
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + spacing * 2, (int)MathHelper.Lerp(0, 196, (float)Team_Stats.My_Damage_Gain[Stat_Team] / (float)Team_Stats.Recover_Max), 16), Color.Lerp(Color.Red, Color.LightGreen, (float)Team_Stats.My_Damage_Gain[Stat_Team] / (float)Team_Stats.Recover_Max));
 
-            spriteBatch.DrawString(Font_Large, "SPEED", new Vector2(952, y - t + i * 3), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.Draw(image_box, new Rectangle(951, y + i * 3 - 1, 202, 22), Color.White);
-            spriteBatch.Draw(image_box, new Rectangle(952, y + i * 3, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 3, (int)MathHelper.Lerp(196, 0, (Team_Stats.My_Speed[Stat_Team] + 2f) / (Team_Stats.Speed_Max)), 16), Color.Lerp(Color.LightGreen, Color.Red, (Team_Stats.My_Speed[Stat_Team] + 2f) / (Team_Stats.Speed_Max)));
+            spriteBatch.DrawString(Font_Large, "SPEED", new Vector2(952, y - raise + spacing * 3), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_box, new Rectangle(951, y + spacing * 3 - 1, 202, 22), Color.White);
+            spriteBatch.Draw(image_box, new Rectangle(952, y + spacing * 3, 200, 20), Color.Black);
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + spacing * 3, (int)MathHelper.Lerp(196, 0, (Team_Stats.My_Speed[Stat_Team] + 2f) / (Team_Stats.Speed_Max)), 16), Color.Lerp(Color.LightGreen, Color.Red, (Team_Stats.My_Speed[Stat_Team] + 2f) / (Team_Stats.Speed_Max)));
 
-            spriteBatch.DrawString(Font_Large, "JERSEY", new Vector2(951, y - t + i * 4 - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.DrawString(Font_Large, "JERSEY", new Vector2(952, y - t + i * 4), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-            spriteBatch.Draw(image_box, new Rectangle(951, y + i * 4 - 1, 202, 22), Color.White);
-            spriteBatch.Draw(image_box, new Rectangle(952, y + i * 4, 200, 20), Color.Black);
-            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + i * 4, (int)MathHelper.Lerp(0, 196, (5f - Team_Stats.My_Jersey[Stat_Team]) / (Team_Stats.Jersey_Min - 1)), 16), Color.Lerp(Color.Red, Color.LightGreen, (5f - Team_Stats.My_Jersey[Stat_Team]) / (Team_Stats.Jersey_Min - 1)));
+            spriteBatch.DrawString(Font_Large, "JERSEY", new Vector2(951, y - raise + spacing * 4 - 1), Color.Black, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.DrawString(Font_Large, "JERSEY", new Vector2(952, y - raise + spacing * 4), Text_Color, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_box, new Rectangle(951, y + spacing * 4 - 1, 202, 22), Color.White);
+            spriteBatch.Draw(image_box, new Rectangle(952, y + spacing * 4, 200, 20), Color.Black);
+            spriteBatch.Draw(image_box, new Rectangle(954, y + 2 + spacing * 4, (int)MathHelper.Lerp(0, 196, (5f - Team_Stats.My_Jersey[Stat_Team]) / (Team_Stats.Jersey_Min - 1)), 16), Color.Lerp(Color.Red, Color.LightGreen, (5f - Team_Stats.My_Jersey[Stat_Team]) / (Team_Stats.Jersey_Min - 1)));
 
 
             //Bar
@@ -447,16 +447,16 @@ namespace Hockey_Fights
             else spriteBatch.Draw(image_control_a, new Vector2(640 - image_team_bar.Width / 2 + 50 + Stat_Team * 98, 648 - image_gamepad_ai.Height), null, Color.White, 0.0f, new Vector2(image_control_a.Width / 2, image_control_a.Height / 2), 1, SpriteEffects.None, 0f);
             
             //Stat Pointer
-            spriteBatch.Draw(image_bar, new Vector2(805, y + Stat_Selection * i - 5), null, Color.LightGreen, 0.0f, new Vector2(image_bar.Width / 2, image_bar.Height / 2), 1, SpriteEffects.None, 0f);
-            if (Stat_Selection > 0) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + Stat_Selection * i - 5 - 50 + ((float)Math.Sin(Pulse))), null, Color.White, MathHelper.ToRadians(270), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
-            if (Stat_Selection < 4) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + Stat_Selection * i - 5 + 50 + ((float)Math.Sin(-Pulse))), null, Color.White, MathHelper.ToRadians(90), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
+            spriteBatch.Draw(image_bar, new Vector2(805, y + Stat_Selection * spacing - 5), null, Color.LightGreen, 0.0f, new Vector2(image_bar.Width / 2, image_bar.Height / 2), 1, SpriteEffects.None, 0f);
+            if (Stat_Selection > 0) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + Stat_Selection * spacing - 5 - 50 + ((float)Math.Sin(Pulse))), null, Color.White, MathHelper.ToRadians(270), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
+            if (Stat_Selection < 4) spriteBatch.Draw(image_menu_pointer, new Vector2(805, y + Stat_Selection * spacing - 5 + 50 + ((float)Math.Sin(-Pulse))), null, Color.White, MathHelper.ToRadians(90), new Vector2(image_menu_pointer.Width / 2, image_menu_pointer.Height / 2), 1, SpriteEffects.None, 0f);
             
             //Price
-            if (Price == Team_Stats.Price_Max[Stat_Selection]) spriteBatch.DrawString(Font, "MAX", new Vector2(805 - image_bar.Width / 2 + 10, y + Stat_Selection * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+            if (Price == Team_Stats.Price_Max[Stat_Selection]) spriteBatch.DrawString(Font, "MAX", new Vector2(805 - image_bar.Width / 2 + 10, y + Stat_Selection * spacing - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
             else
             {
-                spriteBatch.DrawString(Font, "PRICE", new Vector2(805 - image_bar.Width / 2 + 10, y + Stat_Selection * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
-                spriteBatch.DrawString(Font, Price.ToString() + " VP", new Vector2(805 + image_bar.Width / 2 - Font.MeasureString(Price.ToString() + " VP").X - 10, y + Stat_Selection * i - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.DrawString(Font, "PRICE", new Vector2(805 - image_bar.Width / 2 + 10, y + Stat_Selection * spacing - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
+                spriteBatch.DrawString(Font, Price.ToString() + " VP", new Vector2(805 + image_bar.Width / 2 - Font.MeasureString(Price.ToString() + " VP").X - 10, y + Stat_Selection * spacing - 5), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 1, SpriteEffects.None, 0);
             }
 
             //Controls
