@@ -432,7 +432,7 @@ namespace Hockey_Fights
                         if (storagedevice.IsConnected)
                             try
                             {
-                                StorageContainer container = storagedevice.OpenContainer(File_Name);
+                                container = storagedevice.OpenContainer(File_Name);
                                 string filename = Path.Combine(container.Path, File_Name + ".sav");
                                 filestream = File.Open(filename, FileMode.Create);
 
@@ -442,7 +442,12 @@ namespace Hockey_Fights
                                 filestream.Close();
                                 container.Dispose();
                             }
-                            catch { /*ignore*/ }
+                            catch
+                            {
+                                if (filestream != null) filestream.Close();
+                                if (container != null) container.Dispose();
+                                Error_Call((PlayerIndex)Primary_Pad, "FILE SAVE ERROR", "The SAVE file could not be written.  Progress made since the last save has not been saved.", new List<string>(new string[] { "Ok" }), MessageBoxIcon.Warning);
+                            }
             }
         }
 

@@ -58,5 +58,22 @@ namespace Hockey_Fights.Tests
                 })
                 .Run();
         }
+
+        [Fact]
+        public void A_Save_That_Cannot_Be_Written_Gives_File_Save_Error()
+        {
+            var play = new Play(trial: false);
+            play.To_Menu().Choose(2).Shown("Stats")
+                .Do(() =>
+                {
+                    play.Set("VictoryPoints", 10000);
+                    File.Delete(play.Save_File);
+                    Directory.CreateDirectory(play.Save_File);
+                })
+                .Press(Buttons.A).Press(Buttons.Back)
+                .Until(() => play.Error.Title == "FILE SAVE ERROR")
+                .Box_Closed().Shown("Title")
+                .Run();
+        }
     }
 }
