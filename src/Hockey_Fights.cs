@@ -248,7 +248,7 @@ namespace Hockey_Fights
                 {
                     try
                     {
-                        Error.Result = Microsoft.Xna.Framework.GamerServices.Guide.BeginShowMessageBox(Error.Player, Error.Title, Error.Text, Error.Buttons, 0, MessageBoxIcon.Alert, null, null);
+                        Error.Result = Microsoft.Xna.Framework.GamerServices.Guide.BeginShowMessageBox(Error.Player, Error.Title, Error.Text, Error.Buttons, 0, Error.Alert, null, null);
                         Error.Requested = false;
                     }
                     catch { /*ignore*/ }

@@ -49,7 +49,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         public static IAsyncResult BeginShowMessageBox(PlayerIndex player, string title, string text, IEnumerable<string> buttons, int focusButton, MessageBoxIcon icon, AsyncCallback callback, object state)
         {
             if (IsVisible) throw new InvalidOperationException("A message box is already shown.");
-            Console.WriteLine("[" + title + "] (player " + ((int)player + 1) + ")");
+            Console.WriteLine("[" + title + "] (player " + ((int)player + 1) + ", " + icon + ")");
             Console.WriteLine(text);
             int n = 0;
             foreach (string button in buttons) Console.WriteLine("  " + n++ + ") " + button);

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Xml.Serialization;
 using Microsoft.Xna.Framework.Input;
@@ -45,18 +46,23 @@ namespace Hockey_Fights.Tests
         public void A_File_That_Is_Not_A_Save_Gives_File_Load_Error_And_Default_Stats()
         {
             var play = new Play();
+            var output = new StringWriter();
+            var stdout = Console.Out;
+            Console.SetOut(output);
             Write(play, "not a save");
             play.Shown("Title").Press(Buttons.Start)
                 .Until(() => play.Error.Title == "FILE LOAD ERROR")
                 .Box_Closed()
                 .Check(() =>
                 {
+                    Assert.Contains("[FILE LOAD ERROR] (player 1, Warning)", output.ToString());
                     Assert.True(play.Get<bool>("Press_Start"));
                     Assert.False(play.Get<bool>("DataLoaded"));
                     Assert.Equal(0, play.Get<int>("VictoryPoints"));
                     Assert.Equal(new team_stats().Life, play.Get<team_stats>("Team_Stats").My_Life);
                 })
                 .Run();
+            Console.SetOut(stdout);
         }
 
         [Fact]
