@@ -230,7 +230,6 @@ namespace Hockey_Fights
                                         Gamer.SignedInGamers[(PlayerIndex)Primary_Pad].Privileges.AllowPurchaseContent == true)
                                     {
                                         Menu_Selection = 0;
-                                        MySoundBank.PlayCue("click");
                                         Guide.ShowMarketplace((PlayerIndex)Primary_Pad);
                                     }
                                     else Error_Call((PlayerIndex)Primary_Pad, "MESSAGE FOR PLAYER " + (Primary_Pad + 1).ToString(), "A signed in gamer profile is required to unlock the full game.  A LIVE profile is also required.  There are no profiles currently signed in, or the profile is not signed in to LIVE.", new List<string>() { "Ok" }, MessageBoxIcon.Alert);
